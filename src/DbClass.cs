@@ -35,7 +35,7 @@ namespace OpenCvShp_Ap
                 return -2;
             }
 
-            string path = fpath + "\\" + fname;
+            string path = Path.Combine(fpath, fname);
 
             try
             {
@@ -71,7 +71,7 @@ namespace OpenCvShp_Ap
                 return null;
             }
 
-            string path = fpath + "\\" + fname;
+            string path = Path.Combine(fpath, fname);
 
             SQLiteConnection conn = null;
 
@@ -1104,8 +1104,8 @@ namespace OpenCvShp_Ap
 
             string dbname = "SEKOUSYS.db";
 
-            string upath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)
-                                    + "\\Sekou_QuataZo";
+            string upath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+                                    "Sekou_QuataZo");
 
 
             // ハブフォルダーを作る

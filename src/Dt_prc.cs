@@ -86,7 +86,7 @@ namespace OpenCvShp_Ap
             i_ff = 0;
             while (i_ff < w_tmp.Length)
             {
-                i_ff = w_tmp.IndexOf(@"\", i_bfore);
+                i_ff = w_tmp.IndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar }, i_bfore);
                 if (i_ff < 0)
                 {
                     break;
@@ -119,7 +119,7 @@ namespace OpenCvShp_Ap
             i_ff = 0;
             while (i_ff < w_tmp.Length)
             {
-                i_ff = w_tmp.IndexOf(@"\", i_bfore);
+                i_ff = w_tmp.IndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar }, i_bfore);
                 if (i_ff < 0)
                 {
                     break;
