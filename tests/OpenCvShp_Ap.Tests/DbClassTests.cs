@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Windows.Forms;
 using OpenCvShp_Ap;
 using Xunit;
 
@@ -11,11 +12,13 @@ namespace OpenCvShp_Ap.Tests
         [Fact]
         public void Smoke()
         {
-            string home = Path.Combine(Path.GetTempPath(), "sekou_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(home);
-            Assert.Equal(0, DbClass.tsubj_Open(home));
+            string home = TestEnv.NewHome();
             Assert.True(File.Exists(Path.Combine(home, "SEKOU_IK.db")));
-            DbClass.tsubj_Close();
+            using (TestEnv.Answer(DialogResult.Yes, DialogResult.No))
+            {
+                Assert.Equal(DialogResult.Yes, MessageBox.Show("a", "b", MessageBoxButtons.YesNo));
+                Assert.Equal(DialogResult.No, MessageBox.Show("a", "b", MessageBoxButtons.YesNo));
+            }
         }
     }
 }

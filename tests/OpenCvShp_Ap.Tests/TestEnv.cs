@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using OpenCvShp_Ap;
+using Xunit;
+
+// The program keeps its state in static classes (G_sys, G_dir, G_db): tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace OpenCvShp_Ap.Tests
+{
+    static class TestEnv
+    {
+        /// A new empty home folder with SEKOU_IK.db opened in it, as the main window leaves it at start.
+        public static string NewHome()
+        {
+            DbClass.alldb_Close();
+            string home = Path.Combine(Path.GetTempPath(), "sekou_test_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(home);
+            G_dir.home_dir = home;
+            Assert.True(DbClass.tsubj_Open(home) >= 0);
+            return home;
+        }
+
+        /// Answers the modal dialogs (message boxes included) that open on this thread, in order, with
+        /// the given results; disposing it stops answering.
+        public static IDisposable Answer(params DialogResult[] answers)
+        {
+            return new Answerer(answers);
+        }
+
+        sealed class Answerer : IDisposable
+        {
+            readonly Queue<DialogResult> queue;
+            readonly Timer timer = new Timer();
+
+            public Answerer(DialogResult[] answers)
+            {
+                queue = new Queue<DialogResult>(answers);
+                timer.Interval = 150;
+                timer.Tick += (s, e) =>
+                {
+                    if (queue.Count == 0) { timer.Stop(); return; }
+                    for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
+                    {
+                        Form f = Application.OpenForms[i];
+                        if (f.Modal && f.Visible)
+                        {
+                            f.DialogResult = queue.Dequeue();
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose()
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+    }
+}
