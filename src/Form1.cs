@@ -1757,6 +1757,7 @@ namespace OpenCvShp_Ap {
             if (DialogResult.Yes == MessageBox.Show("場所マークを全てクリアしてよろしいですか？", "場所マークのクリア", MessageBoxButtons.YesNo, MessageBoxIcon.Question)) {
                 //場所マーク消去
                 G_scan.Markallclr();
+                G_scan.Marksave();
                 if (G_sys.pb_h.Image != null) {
                     G_sys.pb_h.Refresh();
                 }
