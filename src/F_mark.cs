@@ -34,7 +34,7 @@ namespace OpenCvShp_Ap
             } catch (Exception ex) {
                 String msgx = ex.Message;
             }
-            b_cancel.Location = new Point(w - b_cancel.Width, h + 8);
+            b_cancel.Location = new Point(w - b_cancel.Width - 8, h + 8);
             ClientSize = new Size(w, h + b_cancel.Height + 16);
         }
 
