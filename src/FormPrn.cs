@@ -31,8 +31,18 @@ namespace OpenCvShp_Ap
             page_no = 0;
         }
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e) {
-            Graphics g = e.Graphics;
-            Rectangle mb = e.MarginBounds;
+            // 頁は 1/100インチの2倍の画像に描いてから出す（Mono の印刷面は文字の位置がずれる）
+            using (Bitmap bmp = new Bitmap(e.PageBounds.Width * 2, e.PageBounds.Height * 2))
+            using (Graphics g = Graphics.FromImage(bmp)) {
+                g.Clear(Color.White);
+                g.ScaleTransform(2, 2);
+                prn_page(g, e.MarginBounds);
+                e.Graphics.DrawImage(bmp, e.PageBounds);
+            }
+            page_no++;
+            e.HasMorePages = page_no < page_max();
+        }
+        private void prn_page(Graphics g, Rectangle mb) {
             prn_txt = "";
             using (Font fnt = new Font("MS UI Gothic", 10)) {
                 if (page_no == 0) {
@@ -54,9 +64,10 @@ namespace OpenCvShp_Ap
                     // 物件の写真と場所マーク
                     Rectangle r = prn_pic(g, G_sys.c1_pic, new Rectangle(mb.Left, y + 10, mb.Width, mb.Bottom - y - 10));
                     if (r.Width > 0) {
+                        System.Drawing.Drawing2D.Matrix m = g.Transform;
                         g.TranslateTransform(r.X, r.Y);
                         G_scan.Markdraw(g, r.Width, r.Height);
-                        g.ResetTransform();
+                        g.Transform = m;
                     }
                 } else {
                     // 3件／頁　左に写真、右に文字
@@ -83,8 +94,6 @@ namespace OpenCvShp_Ap
                     }
                 }
             }
-            page_no++;
-            e.HasMorePages = page_no < page_max();
         }
         private void prn_str(Graphics g, string s, Font fnt, Rectangle r) {
             g.DrawString(s, fnt, Brushes.Black, r);
@@ -108,6 +117,8 @@ namespace OpenCvShp_Ap
         private void b_print_Click(object sender, EventArgs e) {
             printDialog1.Document = printDocument1;
             if (printDialog1.ShowDialog() == DialogResult.OK) {
+                // プレビューが替えた PrintController（Mono は戻さない）をプリンター用にする
+                printDocument1.PrintController = new StandardPrintController();
                 printDocument1.Print();
             }
         }
