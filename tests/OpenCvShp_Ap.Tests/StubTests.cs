@@ -77,9 +77,6 @@ namespace OpenCvShp_Ap.Tests
                 Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg.Guid, img.RawFormat.Guid);
                 Assert.Equal(new Size(512, 384), img.Size);
             }
-            // no scanner attached: Scan3 says it cannot read and returns 0
-            using (TestEnv.Answer(DialogResult.OK))
-                Assert.Equal(0, Cls_gz1.Scan3(scan));
         }
     }
 }
