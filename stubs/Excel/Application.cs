@@ -58,7 +58,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public Sheets Sheets { get { return new Sheets(this); } }
 
-        // 形式はファイル名に関わらず .xlsx、既存のファイルは上書き（DisplayAlerts = false のとき）
+        // 形式はファイル名に関わらず .xlsx。既存のファイルは聞かずに上書きする（呼び出し側は DisplayAlerts = false）
         public void SaveAs(object filename, object fileFormat, object password, object writeResPassword,
             object readOnlyRecommended, object createBackup, XlSaveAsAccessMode accessMode,
             object conflictResolution, object addToMru, object textCodepage, object textVisualLayout, object local)
