@@ -1977,6 +1977,7 @@ namespace OpenCvShp_Ap {
                 }
                 //摘要　　削除 251124
                 G_sys.c2_teki = Dt_prc.Delint_Picfl(":", G_sys.c2_selpicidx, G_sys.c2_teki);
+                txt_teki2.Text = G_sys.c2_teki;    // b_txthen_C は txt_teki2 を保存する
                 //
                 b_txthen_C(G_sys.c2_sel);
             }
