@@ -17,7 +17,7 @@ export DOTNET_CLI_UI_LANGUAGE=en DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1 M
 unset LC_ALL
 dotnet build -v q src/OpenCvShp_Ap.csproj || exit 1
 log=$(mktemp)
-xvfb-run -a -s "-screen 0 1400x900x24" dotnet test tests/OpenCvShp_Ap.Tests 2>&1 | tee "$log"
+timeout 1500 xvfb-run -a -s "-screen 0 1400x900x24" dotnet test tests/OpenCvShp_Ap.Tests 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
 line=$(grep -E '(Passed|Failed)! +- Failed: ' "$log" | tail -n 1)
 rm -f "$log"

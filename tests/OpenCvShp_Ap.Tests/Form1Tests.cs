@@ -194,5 +194,25 @@ namespace OpenCvShp_Ap.Tests
             Call("b_down_Click");
             Assert.Equal(new[] { "居間", "玄関" }, Rows().Rows.Cast<DataRow>().Select(x => (string)x["場所"]));
         }
+
+        [Fact]
+        public void L13_export_writes_the_ledger_with_its_photos_to_a_bsk_file()
+        {
+            Open();
+            Row("施工_前", "玄関", Pic("p1"), "");
+            Call("b_dai_C", 0);
+            string bsk = Path.Combine(G_dir.bukken_dir, "出力.bsk");
+            using (Steps(m => { m.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = bsk;
+                                // clicked after this tick: the click asks whether to create the file
+                                m.BeginInvoke((Action)((Button)m.AcceptButton).PerformClick); },
+                                Answer(DialogResult.OK), Answer(DialogResult.OK)))
+                Call("写真台帳データのエクスポートToolStripMenuItem_Click");
+            using (var br = new BinaryReader(File.OpenRead(bsk)))
+            {
+                Assert.Equal(DtConst.daifl_id, br.ReadInt32());
+                Assert.Equal(Bukk, System.Text.Encoding.GetEncoding("shift_jis").GetString(br.ReadBytes(br.ReadInt32())));
+                Assert.True(br.BaseStream.Length > new FileInfo(Path.Combine(G_dir.bukken_dir, "p1.jpg")).Length);
+            }
+        }
     }
 }
