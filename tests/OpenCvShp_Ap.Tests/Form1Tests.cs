@@ -21,10 +21,8 @@ namespace OpenCvShp_Ap.Tests
 
         void Open()
         {
-            string home = TestEnv.NewHome();
-            G_sys.c1_bukk = Bukk; G_sys.c1_date = Date; G_sys.c1_serdate = Dt_prc.date_Tostr(Date);
+            TestEnv.NewProperty(Bukk);
             Assert.Equal(0, DbClass.bukk_Insert(string.Join(",", new[] { Bukk, Date, "", "", "", "", "", "", "", "", "", "" }.Select(DbClass.Db_sqltxt))));
-            Directory.CreateDirectory(Path.Combine(home, Bukk + "_" + G_sys.c1_serdate));
             f = new Form1(start, Bukk, Date);
             f.Show();
             Application.DoEvents();

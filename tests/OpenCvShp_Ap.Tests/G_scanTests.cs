@@ -8,10 +8,7 @@ namespace OpenCvShp_Ap.Tests
     {
         static void NewProperty()
         {
-            string home = TestEnv.NewHome();
-            G_sys.c1_bukk = "A邸";
-            G_sys.c1_serdate = "20261218";
-            Directory.CreateDirectory(Path.Combine(home, "A邸_20261218"));
+            TestEnv.NewProperty("A邸");
             G_scan.Markinit();
             G_scan.Markallclr();
         }

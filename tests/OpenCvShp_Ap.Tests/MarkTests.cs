@@ -12,11 +12,7 @@ namespace OpenCvShp_Ap.Tests
     {
         static void NewProperty()
         {
-            string home = TestEnv.NewHome();
-            G_sys.c1_bukk = "物件M";
-            G_sys.c1_serdate = "20261218";
-            string dir = Path.Combine(home, "物件M_20261218");
-            Directory.CreateDirectory(dir);
+            string dir = TestEnv.NewProperty("物件M");
             G_sys.scan_flpath = Path.Combine(dir, "plan.jpg");
             using (Bitmap bmp = new Bitmap(400, 300)) bmp.Save(G_sys.scan_flpath);
             G_scan.Markinit();

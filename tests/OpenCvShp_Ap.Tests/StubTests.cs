@@ -15,12 +15,9 @@ namespace OpenCvShp_Ap.Tests
         [Fact]
         public void excl_f_Write()
         {
-            string home = TestEnv.NewHome();
             string bukk = "テスト邸", date = "2026年12月18日";
-            G_sys.c1_bukk = bukk; G_sys.c1_date = date; G_sys.c1_serdate = "20261218";
+            string bdir = TestEnv.NewProperty(bukk);
             G_sys.c1_zyusyo = "東京都";
-            string bdir = Path.Combine(home, bukk + "_20261218");
-            Directory.CreateDirectory(bdir);
             G_sys.c1_pic = Cls_gz1.CreatePic("plan");
             Assert.Equal(0, DbClass.bukk_Insert(string.Join(",", new[] { bukk, date, "", "東京都", "", "", "", "", G_sys.c1_pic, "", "", "" }.Select(DbClass.Db_sqltxt))));
             for (int i = 1; i <= 2; i++)

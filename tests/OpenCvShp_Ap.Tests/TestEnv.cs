@@ -23,6 +23,15 @@ namespace OpenCvShp_Ap.Tests
             return home;
         }
 
+        /// A new home with the property bukk registered on 2026年12月18日 chosen (G_sys.c1_*) and its folder
+        /// made, as the main window leaves it; the folder is returned.
+        public static string NewProperty(string bukk)
+        {
+            string home = NewHome();
+            G_sys.c1_bukk = bukk; G_sys.c1_date = "2026年12月18日"; G_sys.c1_serdate = "20261218";
+            return Directory.CreateDirectory(Path.Combine(home, bukk + "_20261218")).FullName;
+        }
+
         /// Answers the modal dialogs (message boxes included) that open on this thread, in order, with
         /// the given results; disposing it stops answering.
         public static IDisposable Answer(params DialogResult[] answers)
