@@ -448,6 +448,7 @@ namespace OpenCvShp_Ap {
                 }
                 //グリッドビューの行を選択状態にする
                 if (_daidt_cnt > 0) {
+                    dataGridView1.ClearSelection();
                     if (sel2 < _daidt_cnt) {
                         dataGridView1.Rows[sel2].Selected = true;
                     } else {
@@ -1765,7 +1766,8 @@ namespace OpenCvShp_Ap {
         }
 
         private void 写真台帳をEXCELファイルに出力ToolStripMenuItem_Click(object sender, EventArgs e) {
-            if (Type.GetTypeFromProgID("Excel.Application") != null) {
+            //Monoでは ProgID を問えないので、Excel(stubs)へそのまま進む
+            if (Type.GetType("Mono.Runtime") != null || Type.GetTypeFromProgID("Excel.Application") != null) {
                 System.Windows.Forms.SaveFileDialog savedlg = new System.Windows.Forms.SaveFileDialog();
                 //[ファイルにする]ダイアログ表示
                 savedlg.OverwritePrompt = true;

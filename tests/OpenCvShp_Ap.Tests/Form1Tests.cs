@@ -64,20 +64,6 @@ namespace OpenCvShp_Ap.Tests
             typeof(Form1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, args);
         }
 
-        // Runs each step on the topmost visible modal form as it opens, in order.
-        static IDisposable Steps(params Action<Form>[] steps)
-        {
-            var queue = new Queue<Action<Form>>(steps);
-            var t = new Timer { Interval = 150 };
-            t.Tick += (s, e) =>
-            {
-                var m = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
-                if (m != null && queue.Count > 0) queue.Dequeue()(m);
-            };
-            t.Start();
-            return t;
-        }
-
         static Action<Form> Answer(DialogResult r) => m => m.DialogResult = r;
 
         static T Ctl<T>(Form m, string name) where T : Control => (T)m.Controls.Find(name, true)[0];
@@ -85,8 +71,7 @@ namespace OpenCvShp_Ap.Tests
         // OpenFileDialog: the file typed into its name box and opened; then F_txtent's notice, its
         // place/spot/condition chosen and OK; then Form1's result message.
         static Action<Form>[] AddSteps(string file) => new[] {
-            m => { m.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                   ((Button)m.AcceptButton).PerformClick(); },
+            TestEnv.FileName(file),
             Answer(DialogResult.OK),
             m => { foreach (var n in new[] { "comboBasyo", "comboKasyo", "comboJokyo" }) Ctl<ComboBox>(m, n).SelectedIndex = 0;
                    m.DialogResult = DialogResult.Yes; },
@@ -125,8 +110,8 @@ namespace OpenCvShp_Ap.Tests
             string src = Path.Combine(G_dir.home_dir, "src");
             Directory.CreateDirectory(src);
             Pic("p1", src); Pic("p2", src);
-            using (Steps(AddSteps(Path.Combine(src, "p1.jpg")))) Call("bpicsele_Click");
-            using (Steps(AddSteps(Path.Combine(src, "p2.jpg")))) Call("b_addpic_Click");
+            using (TestEnv.Steps(AddSteps(Path.Combine(src, "p1.jpg")))) Call("bpicsele_Click");
+            using (TestEnv.Steps(AddSteps(Path.Combine(src, "p2.jpg")))) Call("b_addpic_Click");
             var r = Rows().Rows.Cast<DataRow>().Single();
             Assert.Equal("p1:p2", r["写真"]);
             Assert.Equal(":", r["摘要"]);
@@ -139,7 +124,7 @@ namespace OpenCvShp_Ap.Tests
             Open();
             Row("施工_前", "玄関", Pic("a") + ":" + Pic("b"), "x:y");
             Call("b_dai_C", 0);
-            using (Steps(PickPic(1), Answer(DialogResult.Yes))) Call("b_delpic_Click");
+            using (TestEnv.Steps(PickPic(1), Answer(DialogResult.Yes))) Call("b_delpic_Click");
             var r = Rows().Rows[0];
             Assert.Equal("a:", r["写真"]);
             Assert.Equal("x:", r["摘要"]);
@@ -151,7 +136,7 @@ namespace OpenCvShp_Ap.Tests
             Open();
             Row("施工_前", "玄関", Pic("a") + ":" + Pic("b"), "");
             Call("b_dai_C", 0);
-            using (Steps(PickPic(1))) Call("b_selpic_Click");
+            using (TestEnv.Steps(PickPic(1))) Call("b_selpic_Click");
             Assert.Equal("1", Rows().Rows[0]["写真番号"]);
         }
 
@@ -183,14 +168,16 @@ namespace OpenCvShp_Ap.Tests
         }
 
         [Fact]
-        public void L8_move_down_swaps_order()
+        public void L8_move_down_twice_takes_the_first_entry_last()
         {
             Open();
             Row("施工_前", "玄関", "", "");
             Row("施工_前", "居間", "", "");
+            Row("施工_前", "台所", "", "");
             Call("b_dai_C", 0);
             Call("b_down_Click");
-            Assert.Equal(new[] { "居間", "玄関" }, Rows().Rows.Cast<DataRow>().Select(x => (string)x["場所"]));
+            Call("b_down_Click");
+            Assert.Equal(new[] { "居間", "台所", "玄関" }, Rows().Rows.Cast<DataRow>().Select(x => (string)x["場所"]));
         }
 
         [Fact]
@@ -200,10 +187,8 @@ namespace OpenCvShp_Ap.Tests
             Row("施工_前", "玄関", Pic("p1"), "");
             Call("b_dai_C", 0);
             string bsk = Path.Combine(G_dir.bukken_dir, "出力.bsk");
-            using (Steps(m => { m.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = bsk;
-                                // clicked after this tick: the click asks whether to create the file
-                                m.BeginInvoke((Action)((Button)m.AcceptButton).PerformClick); },
-                                Answer(DialogResult.OK), Answer(DialogResult.OK)))
+            // the save dialog asks whether to create the file, then the result message
+            using (TestEnv.Steps(TestEnv.FileName(bsk), Answer(DialogResult.OK), Answer(DialogResult.OK)))
                 Call("写真台帳データのエクスポートToolStripMenuItem_Click");
             using (var br = new BinaryReader(File.OpenRead(bsk)))
             {

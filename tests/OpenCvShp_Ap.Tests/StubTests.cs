@@ -32,8 +32,10 @@ namespace OpenCvShp_Ap.Tests
                 f.Show();
                 Application.DoEvents();
                 Assert.Equal("浴室2", G_sys.tb_3[1].Text.Replace("場所：", ""));
-                using (TestEnv.Answer(DialogResult.OK))
-                    Assert.Equal(0, excl.f_Write(xlsx, "sheetpic"));
+                // the Excel menu: its save dialog given the path, then the result message
+                using (TestEnv.Steps(TestEnv.FileName(xlsx), m => m.DialogResult = DialogResult.OK))
+                    typeof(Form1).GetMethod("写真台帳をEXCELファイルに出力ToolStripMenuItem_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(f, new object[] { null, EventArgs.Empty });
                 f.Close();
             }
             using (var book = new XLWorkbook(xlsx))

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using OpenCvShp_Ap;
 using Xunit;
@@ -31,6 +32,27 @@ namespace OpenCvShp_Ap.Tests
             G_sys.c1_bukk = bukk; G_sys.c1_date = "2026年12月18日"; G_sys.c1_serdate = "20261218";
             return Directory.CreateDirectory(Path.Combine(home, bukk + "_20261218")).FullName;
         }
+
+        /// Runs each step on the topmost visible modal form as it opens, in order.
+        public static IDisposable Steps(params Action<Form>[] steps)
+        {
+            var queue = new Queue<Action<Form>>(steps);
+            var t = new Timer { Interval = 150 };
+            t.Tick += (s, e) =>
+            {
+                var m = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
+                if (m != null && queue.Count > 0) queue.Dequeue()(m);
+            };
+            t.Start();
+            return t;
+        }
+
+        /// A step for a file dialog: the path typed into its name box, its accept button clicked after this tick.
+        public static Action<Form> FileName(string path) => m =>
+        {
+            m.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            m.BeginInvoke((Action)((Button)m.AcceptButton).PerformClick);
+        };
 
         /// Answers the modal dialogs (message boxes included) that open on this thread, in order, with
         /// the given results; disposing it stops answering.
