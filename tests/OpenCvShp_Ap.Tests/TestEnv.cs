@@ -58,39 +58,7 @@ namespace OpenCvShp_Ap.Tests
         /// the given results; disposing it stops answering.
         public static IDisposable Answer(params DialogResult[] answers)
         {
-            return new Answerer(answers);
-        }
-
-        sealed class Answerer : IDisposable
-        {
-            readonly Queue<DialogResult> queue;
-            readonly Timer timer = new Timer();
-
-            public Answerer(DialogResult[] answers)
-            {
-                queue = new Queue<DialogResult>(answers);
-                timer.Interval = 150;
-                timer.Tick += (s, e) =>
-                {
-                    if (queue.Count == 0) { timer.Stop(); return; }
-                    for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
-                    {
-                        Form f = Application.OpenForms[i];
-                        if (f.Modal && f.Visible)
-                        {
-                            f.DialogResult = queue.Dequeue();
-                            return;
-                        }
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose()
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
+            return Steps(answers.Select(r => (Action<Form>)(m => m.DialogResult = r)).ToArray());
         }
     }
 }
