@@ -72,7 +72,7 @@ namespace OpenCvShp_Ap
             {
                 return ret;
             }
-            i_ff = fpath.IndexOf(".");
+            i_ff = fpath.IndexOf(".", fpath.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar }) + 1);
             if (i_ff >= 0)
             {
                     w_tmp = fpath.Substring(0, i_ff);

@@ -240,12 +240,12 @@ namespace OpenCvShp_Ap
 					this.date2 = now_date1 + "_" + c.Hour.ToString("D2") + c.Minute.ToString("D2") + c.Second.ToString("D2");	// G_sys.pic_date2
 					}
 				else{
-					this.date2 = date2 + "_" + c.Hour.ToString("D2") + c.Minute.ToString("D2") + c.Second.ToString("D2");	// G_sys.pic_date2
+					this.date2 = datTry1 + "_" + c.Hour.ToString("D2") + c.Minute.ToString("D2") + c.Second.ToString("D2");	// G_sys.pic_date2
 					}
 				}
 			catch( Exception e1 ){
 				string	tryStr1 = e1.Message;
-				textD.Text = now_date1 + "_" + c.Hour.ToString("D2") + c.Minute.ToString("D2") + c.Second.ToString("D2");
+				this.date2 = now_date1 + "_" + c.Hour.ToString("D2") + c.Minute.ToString("D2") + c.Second.ToString("D2");
 				}
 			}
 
@@ -327,6 +327,10 @@ namespace OpenCvShp_Ap
 			{
 			if( disposing && (components != null) ){
 				components.Dispose();
+				}
+			// 読み込んだ写真を開放する（ファイルを掴んだままにしない）
+			if( disposing && pictureBox1.Image != null ){
+				pictureBox1.Image.Dispose();
 				}
 			base.Dispose(disposing);
 			}

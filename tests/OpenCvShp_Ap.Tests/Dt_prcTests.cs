@@ -45,6 +45,7 @@ namespace OpenCvShp_Ap.Tests
             string dir = Path.Combine(Path.GetTempPath(), "A邸_20261218");
             Assert.Equal("IMG_0001", Dt_prc.pic_NameOnly(Path.Combine(dir, "IMG_0001.jpg")));
             Assert.Equal("IMG_0002", Dt_prc.pic_NameOnly(@"C:\photo\IMG_0002.JPG"));
+            Assert.Equal("IMG_0003", Dt_prc.pic_NameOnly(Path.Combine(dir, "v1.2", "IMG_0003.jpg")));
             Assert.Equal("IMG_0001.jpg", Dt_prc.Get_FnameOnly2(Path.Combine(dir, "IMG_0001.jpg")));
             Assert.Equal(Path.Combine(dir, "IMG_0001.jpg"), Dt_prc.pic_FlName(dir, "IMG_0001"));
             Assert.Equal(Path.Combine(dir, "IMG_0001.jpg"), Dt_prc.pic_FlName(dir, "IMG_0001.jpg"));

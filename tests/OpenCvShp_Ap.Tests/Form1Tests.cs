@@ -115,6 +115,7 @@ namespace OpenCvShp_Ap.Tests
             var r = Rows().Rows.Cast<DataRow>().Single();
             Assert.Equal("p1:p2", r["写真"]);
             Assert.Equal(":", r["摘要"]);
+            Assert.Matches(@"^\d{8}_\d{6}$", (string)r["撮影日付"]);
             Assert.True(File.Exists(Path.Combine(G_dir.bukken_dir, "p2.jpg")));
         }
 
