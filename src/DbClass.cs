@@ -796,6 +796,8 @@ namespace OpenCvShp_Ap
 
             int rows = ret;
             strtb = "s_daityo";
+            // 削除と再登録は一つのトランザクション：途中で失敗すれば元の行に戻す
+            SQLiteTransaction tran = G_db.tsbjctconn.BeginTransaction();
             ret = Db_Delete(G_db.tsbjctconn, strtb, "*");
 
             for (int i = 0; ret >= 0 && i < rows; i++)
@@ -843,6 +845,15 @@ namespace OpenCvShp_Ap
 
 
             }
+            if (ret >= 0)
+            {
+                tran.Commit();
+            }
+            else
+            {
+                tran.Rollback();
+            }
+            tran.Dispose();
 
             _dt.Dispose();
 

@@ -155,7 +155,8 @@ namespace OpenCvShp_Ap {
                     return;
                 }
             }
-            //データの削除
+            //データの削除　削除と追加は一つのトランザクション
+            SQLiteTransaction tran = G_db.tsbjctconn.BeginTransaction();
             int db2 = DbClass.dai_Deletebukk(bukk,date0);
 
             //新しい順にデータを追加
@@ -179,7 +180,8 @@ namespace OpenCvShp_Ap {
 
                 int id = DbClass.dai_GetNum();
                 if (id < 0) {
-                    continue;
+                    db2 = -1;
+                    break;
                 }
                 string strsql = DbClass.Db_sqltxt(bukk)+","
                             + DbClass.Db_sqltxt(date0)+","
@@ -200,9 +202,18 @@ namespace OpenCvShp_Ap {
                             + id.ToString();
                 int db3 = DbClass.dai_Insert(strsql);
                 if (db3 != 0) {
-                    continue;
+                    db2 = -1;
+                    break;
                 }
             }
+            // 途中で失敗した時は元の並びに戻す
+            if (db2 >= 0) {
+                tran.Commit();
+            } else {
+                tran.Rollback();
+                sel2 = sel;
+            }
+            tran.Dispose();
 
             // 通常表示
             b_dai_C(sel2);

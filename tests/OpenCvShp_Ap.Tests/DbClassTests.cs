@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using OpenCvShp_Ap;
 using Xunit;
 
@@ -89,6 +91,28 @@ namespace OpenCvShp_Ap.Tests
             dt = new DataTable();
             Assert.Equal(1, DbClass.dai_Get("", dt));
             Assert.Equal("B邸", dt.Rows[0]["物件"].ToString());
+        }
+
+        [Fact]
+        public void dai_re_id_numbers_rows_from_0_and_keeps_them_all_when_an_insert_fails()
+        {
+            TestEnv.NewHome();
+            Assert.Equal(0, DbClass.dai_Insert(Row("A邸", "d1", "玄関", 5)));
+            Assert.Equal(0, DbClass.dai_Insert(Row("A邸", "d1", "居間", 7)));
+            Assert.Equal(0, DbClass.dai_Insert(Row("A邸", "d1", "台所", 9)));
+            Assert.Equal(0, DbClass.dai_re_id());
+            Assert.Equal(new[] { "0玄関", "1居間", "2台所" }, Ids());
+            TestEnv.FailInsertsOf("台所");
+            using (TestEnv.Answer(DialogResult.OK))
+                Assert.True(DbClass.dai_re_id() < 0);
+            Assert.Equal(new[] { "0玄関", "1居間", "2台所" }, Ids());
+        }
+
+        static string[] Ids()
+        {
+            DataTable dt = new DataTable();
+            DbClass.dai_Get("", dt);
+            return dt.Rows.Cast<DataRow>().Select(r => r["ID"] + r["場所"].ToString()).ToArray();
         }
     }
 }

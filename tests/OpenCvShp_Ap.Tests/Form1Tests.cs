@@ -169,7 +169,7 @@ namespace OpenCvShp_Ap.Tests
         }
 
         [Fact]
-        public void L8_move_down_twice_takes_the_first_entry_last()
+        public void L8_move_down_twice_takes_the_first_entry_last_and_a_failed_move_loses_no_entry()
         {
             Open();
             Row("施工_前", "玄関", "", "");
@@ -178,6 +178,10 @@ namespace OpenCvShp_Ap.Tests
             Call("b_dai_C", 0);
             Call("b_down_Click");
             Call("b_down_Click");
+            Assert.Equal(new[] { "居間", "台所", "玄関" }, Rows().Rows.Cast<DataRow>().Select(x => (string)x["場所"]));
+            // moving 玄関 up again fails at its insert (the error message answered): the order stays
+            TestEnv.FailInsertsOf("玄関");
+            using (TestEnv.Answer(DialogResult.OK)) Call("b_up_Click");
             Assert.Equal(new[] { "居間", "台所", "玄関" }, Rows().Rows.Cast<DataRow>().Select(x => (string)x["場所"]));
         }
 

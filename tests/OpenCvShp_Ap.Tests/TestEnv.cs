@@ -33,6 +33,18 @@ namespace OpenCvShp_Ap.Tests
             return Directory.CreateDirectory(Path.Combine(home, bukk + "_20261218")).FullName;
         }
 
+        /// From now on each insert of a ledger row whose 場所 is basyo fails, as a failing disk or database would.
+        public static void FailInsertsOf(string basyo)
+        {
+            // a trigger cannot take bound parameters: the name goes in quoted as the program quotes values
+            using (var cmd = G_db.tsbjctconn.CreateCommand())
+            {
+                cmd.CommandText = "CREATE TRIGGER fail_insert BEFORE INSERT ON s_daityo WHEN NEW.場所 = "
+                    + DbClass.Db_sqltxt(basyo) + " BEGIN SELECT RAISE(ABORT, 'insert failed'); END";
+                cmd.ExecuteNonQuery();
+            }
+        }
+
         /// Runs each step on the topmost visible modal form as it opens, in order.
         public static IDisposable Steps(params Action<Form>[] steps)
         {
