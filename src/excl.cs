@@ -427,7 +427,8 @@ namespace OpenCvShp_Ap
                     try
                     {
                         picturefile = Path.Combine(G_dir.bukken_dir, "tmp_bk.png");
-                        bmp1 = new System.Drawing.Bitmap(Bitmap.FromFile(G_sys.hp_name), G_sys.pb_h.Width, G_sys.pb_h.Height);
+                        using (Image hp = Bitmap.FromFile(G_sys.hp_name))
+                            bmp1 = new System.Drawing.Bitmap(hp, G_sys.pb_h.Width, G_sys.pb_h.Height);
                         g = Graphics.FromImage(bmp1);
                         G_scan.Markdraw(g, G_sys.pb_h.Width, G_sys.pb_h.Height);
                         bmp1.Save(picturefile);
@@ -483,7 +484,7 @@ namespace OpenCvShp_Ap
 						ph = float.Parse(rng.Top.ToString());
 						shapes.AddPicture(picturefile, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, pw, ph, G_sys.pic_w, G_sys.pic_h);
 					}
-					catch { }
+					catch { err = -1; }
 					finally
 					{
 						if (rng != null)
@@ -735,6 +736,14 @@ namespace OpenCvShp_Ap
 			finally
 			{
 				#region Excel終了
+				if (cells != null)
+				{
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(cells);
+				}
+				if (shapes != null)
+				{
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(shapes);
+				}
 				if (sheet != null)
 				{
 					System.Runtime.InteropServices.Marshal.ReleaseComObject(sheet);

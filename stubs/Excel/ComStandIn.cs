@@ -1,5 +1,5 @@
 // Stand-in for Excel automation (Microsoft.Office.Interop.Excel): the COM side of its objects.
-// The program lets go of ranges, sheets and the sheet list with Marshal.ReleaseComObject, which
+// The program lets go of ranges, shapes, sheets and the sheet list with Marshal.ReleaseComObject, which
 // takes COM objects only. Under Mono a class counts as one when it derives from a [ComImport]
 // class and registers an object-creation callback in its static constructor.
 using System.Runtime.InteropServices;

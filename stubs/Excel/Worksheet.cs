@@ -141,8 +141,9 @@ namespace Microsoft.Office.Interop.Excel
         public void Select() { Xl.Select(); }
     }
 
-    public class Shapes
+    public class Shapes : ComStandIn
     {
+        static Shapes() { ComObject.Register(); }
         readonly Worksheet sheet;
         internal Shapes(Worksheet sheet) { this.sheet = sheet; }
 

@@ -25,7 +25,7 @@ namespace OpenCvShp_Ap.Tests
                 File.Move(Cls_gz1.CreatePic("p" + i), Path.Combine(bdir, "p" + i + "pic.jpg"));
                 Assert.Equal(0, DbClass.dai_Insert(string.Join(",", new[] { bukk, date, "2026121" + i, "施工_前", "浴室" + i, "床", "", "", "", "良好", "", "備考" + i, "p" + i + "pic", "", "0", "" }.Select(DbClass.Db_sqltxt)) + "," + i));
             }
-            string xlsx = Path.Combine(bdir, "ledger.xlsx");
+            string xlsx = Path.Combine(bdir, "ledger.xlsx"), xlsx2 = Path.Combine(bdir, "ledger2.xlsx");
             using (var start = new Form())
             using (var f = new Form1(start, bukk, date))
             {
@@ -33,9 +33,17 @@ namespace OpenCvShp_Ap.Tests
                 Application.DoEvents();
                 Assert.Equal("浴室2", G_sys.tb_3[1].Text.Replace("場所：", ""));
                 // the Excel menu: its save dialog given the path, then the result message
-                using (TestEnv.Steps(TestEnv.FileName(xlsx), m => m.DialogResult = DialogResult.OK))
-                    typeof(Form1).GetMethod("写真台帳をEXCELファイルに出力ToolStripMenuItem_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(f, new object[] { null, EventArgs.Empty });
+                Action<string> export = path =>
+                {
+                    using (TestEnv.Steps(TestEnv.FileName(path), m => m.DialogResult = DialogResult.OK))
+                        typeof(Form1).GetMethod("写真台帳をEXCELファイルに出力ToolStripMenuItem_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(f, new object[] { null, EventArgs.Empty });
+                };
+                export(xlsx);
+                // a photo gone from the folder: no workbook is written without it
+                File.Delete(Path.Combine(bdir, "p2pic.jpg"));
+                export(xlsx2);
+                Assert.False(File.Exists(xlsx2));
                 f.Close();
             }
             using (var book = new XLWorkbook(xlsx))
