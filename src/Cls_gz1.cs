@@ -60,8 +60,14 @@ namespace OpenCvShp_Ap
                             return ret_sts;
                         }
 
-                        imgFile.SaveFile(flpath);
-                        Marshal.ReleaseComObject(imgFile);          // ファイル開放
+                        try
+                        {
+                            imgFile.SaveFile(flpath);
+                        }
+                        finally
+                        {
+                            Marshal.ReleaseComObject(imgFile);          // ファイル開放
+                        }
 
                         ret_sts = 1;
                     }
@@ -84,9 +90,10 @@ namespace OpenCvShp_Ap
         public static string CreatePic(string flname)
         {
             string out_flnm = "";
+            Bitmap bmp = null;
             try
             {
-                Bitmap bmp = new Bitmap(512, 384);
+                bmp = new Bitmap(512, 384);
                 bmp.SetResolution(300f, 300f);
                 //キャンバスにする画像のGraphicsオブジェクトを作成  
                 Graphics g = Graphics.FromImage(bmp);
@@ -131,6 +138,7 @@ namespace OpenCvShp_Ap
             {
                 string ss = e.Message;
                 out_flnm = "";
+                if (bmp != null) bmp.Dispose();
             }
             return out_flnm;
         }
@@ -141,6 +149,7 @@ namespace OpenCvShp_Ap
             Graphics gr = Graphics.FromImage(canvas);
             gr.DrawString(str, font, Brushes.Black, x, y);
             gr.Dispose();
+            font.Dispose();
         }
 
         // 画像ファイルのプロパティより　メーカー名・機種名・著作権を取得
@@ -157,59 +166,65 @@ namespace OpenCvShp_Ap
                                               System.IO.FileMode.Open,
                                               System.IO.FileAccess.Read,
                                               System.IO.FileShare.Read);
-            System.Windows.Media.Imaging.BitmapFrame bmpSrc = 
-                            System.Windows.Media.Imaging.BitmapFrame.Create(fs);
-            System.Windows.Media.Imaging.BitmapMetadata Metadata;
-            Metadata = bmpSrc.Metadata as System.Windows.Media.Imaging.BitmapMetadata;
-            if (Metadata != null)
+            try
             {
-                string strBuf = "";
-                if (Metadata.CameraManufacturer != null)
+                System.Windows.Media.Imaging.BitmapFrame bmpSrc = 
+                                System.Windows.Media.Imaging.BitmapFrame.Create(fs);
+                System.Windows.Media.Imaging.BitmapMetadata Metadata;
+                Metadata = bmpSrc.Metadata as System.Windows.Media.Imaging.BitmapMetadata;
+                if (Metadata != null)
                 {
-                    strBuf = Metadata.CameraManufacturer;
-                    //　"T"が先頭にくっついているので
-                    //　二文字目以降を項目文字列として使う。
-                    if (strBuf != null)
+                    string strBuf = "";
+                    if (Metadata.CameraManufacturer != null)
                     {
-                        string sss = strBuf.Substring(0,1);
-                        if (sss.Equals("T") == true)
+                        strBuf = Metadata.CameraManufacturer;
+                        //　"T"が先頭にくっついているので
+                        //　二文字目以降を項目文字列として使う。
+                        if (!string.IsNullOrEmpty(strBuf))
                         {
-                            str_Make = strBuf.Substring(1, strBuf.Length-1);
+                            string sss = strBuf.Substring(0,1);
+                            if (sss.Equals("T") == true)
+                            {
+                                str_Make = strBuf.Substring(1, strBuf.Length-1);
+                            }
                         }
+                        Console.WriteLine("Make{0}", strBuf);
                     }
-                    Console.WriteLine("Make{0}", strBuf);
-                }
 
-                if (Metadata.CameraModel != null)
-                {
-                    strBuf = Metadata.CameraModel;
-                    if (strBuf != null)
+                    if (Metadata.CameraModel != null)
                     {
-                        string sss = strBuf.Substring(0,1);
-                        if (sss.Equals("T") == true)
+                        strBuf = Metadata.CameraModel;
+                        if (!string.IsNullOrEmpty(strBuf))
                         {
-                            str_Model = strBuf.Substring(1,strBuf.Length-1);
+                            string sss = strBuf.Substring(0,1);
+                            if (sss.Equals("T") == true)
+                            {
+                                str_Model = strBuf.Substring(1,strBuf.Length-1);
+                            }
                         }
+                        Console.WriteLine("Model{0}", strBuf);
                     }
-                    Console.WriteLine("Model{0}", strBuf);
-                }
 
-                if (Metadata.Copyright != null)
-                {
-                    strBuf = Metadata.Copyright;
-                    if (strBuf != null)
+                    if (Metadata.Copyright != null)
                     {
-                        string sss = strBuf.Substring(0,1);
-                        if (sss.Equals("T") == true)
+                        strBuf = Metadata.Copyright;
+                        if (!string.IsNullOrEmpty(strBuf))
                         {
-                            str_Copy = strBuf.Substring(1,strBuf.Length-1);
+                            string sss = strBuf.Substring(0,1);
+                            if (sss.Equals("T") == true)
+                            {
+                                str_Copy = strBuf.Substring(1,strBuf.Length-1);
+                            }
                         }
+                        Console.WriteLine("Copyright{0}", strBuf);
                     }
-                    Console.WriteLine("Copyright{0}", strBuf);
                 }
             }
-            fs.Close();
-            fs.Dispose(); 
+            finally
+            {
+                fs.Close();
+                fs.Dispose();
+            }
             if ((!string.IsNullOrEmpty( str_Make )) ||
                 (!string.IsNullOrEmpty( str_Model )) ||
                 (!string.IsNullOrEmpty( str_Copy )) )
