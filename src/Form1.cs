@@ -1415,9 +1415,10 @@ namespace OpenCvShp_Ap {
 
             if (saveFileDialog1.ShowDialog() == DialogResult.OK) {
                 Cursor.Current = Cursors.WaitCursor; // 砂時計マウスカーソル
+                System.IO.FileStream fs = null;
                 try {
                     //ファイルを開く
-                    System.IO.FileStream fs = new System.IO.FileStream(
+                    fs = new System.IO.FileStream(
                         saveFileDialog1.FileName, System.IO.FileMode.Create);
                     System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs);
                     //署名を書き込む
@@ -1632,6 +1633,7 @@ namespace OpenCvShp_Ap {
 
                 } catch (Exception ex) {
                     string fex = ex.Message;
+                    try { if (fs != null) fs.Close(); } catch { }   // 書き残しの書き出しに失敗しても閉じる
                     MessageBox.Show("施工写真データを書き出せません！", "施工写真データ", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 Cursor.Current = Cursors.Default;

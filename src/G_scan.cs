@@ -198,9 +198,10 @@ namespace OpenCvShp_Ap
                 string markfl = Path.Combine(bukkholder, Tmarkfile);
                 if (File.Exists(markfl))
                 {
+                    FileStream fst = null;
                     try
                     {
-                        FileStream fst = new FileStream(markfl, FileMode.Open);
+                        fst = new FileStream(markfl, FileMode.Open);
                         BinaryReader br = new BinaryReader(fst);
                         //
                         mark_fntsz = br.ReadInt32();
@@ -228,6 +229,7 @@ namespace OpenCvShp_Ap
                     {
                         mark_init = 0;
                         String msgx = ex.Message;
+                        if (fst != null) fst.Close();
                     }
                 }
             }
@@ -271,6 +273,7 @@ namespace OpenCvShp_Ap
             if (G_dir.home_dir.Equals("") || G_sys.c1_bukk.Equals("")) { return; }
 
             string strb = "";
+            FileStream fst = null;
             try
             {
 
@@ -278,7 +281,7 @@ namespace OpenCvShp_Ap
                 if (Directory.Exists(bukkholder + "\\"))
                 {
                     string markfl = Path.Combine(bukkholder, Tmarkfile);
-                    FileStream fst = new FileStream(markfl, FileMode.Create);
+                    fst = new FileStream(markfl, FileMode.Create);
                     BinaryWriter wrt = new BinaryWriter(fst);
                     BinaryReader br = new BinaryReader(fst);
                     //
@@ -307,6 +310,7 @@ namespace OpenCvShp_Ap
             catch (Exception ex)
             {
                 String msgx = ex.Message;
+                try { if (fst != null) fst.Close(); } catch { }   // 書き残しの書き出しに失敗しても閉じる
                 MessageBox.Show("Markデータを書き出せません！", "Markデータ", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
