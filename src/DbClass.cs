@@ -180,7 +180,7 @@ namespace OpenCvShp_Ap
 
             try
             {
-                SQLiteCommand cmd = conn.CreateCommand();
+                using SQLiteCommand cmd = conn.CreateCommand();
 
                 string str1 = "create table " + tblstr + ";";
                 cmd.CommandText = str1;
@@ -215,7 +215,7 @@ namespace OpenCvShp_Ap
 
             try
             {
-                SQLiteCommand cmd = conn.CreateCommand();
+                using SQLiteCommand cmd = conn.CreateCommand();
                 string str1 = "INSERT INTO " + tname + " values (" + valstr + ");";
                 cmd.CommandText = str1;
                 cmd.ExecuteNonQuery();
@@ -368,7 +368,7 @@ namespace OpenCvShp_Ap
 
             try
             {
-                SQLiteCommand cmd = conn.CreateCommand();
+                using SQLiteCommand cmd = conn.CreateCommand();
                 string strexe1;
                 if (whstr == "" || whstr == "*")
                 {
@@ -414,7 +414,7 @@ namespace OpenCvShp_Ap
 
             try
             {
-                SQLiteCommand cmd = conn.CreateCommand();
+                using SQLiteCommand cmd = conn.CreateCommand();
                 string strexe1;
                 if (whstr == "" || whstr == "*")
                 {
@@ -1313,7 +1313,7 @@ namespace OpenCvShp_Ap
             int ret;
 
             ret = tsubj_Close();
-
+            hm_Close();
 
 
             return ret;

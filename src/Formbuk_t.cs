@@ -192,7 +192,6 @@ namespace OpenCvShp_Ap {
 
         private void Formbuk_t_FormClosed(object sender, FormClosedEventArgs e) {
             DbClass.alldb_Close();
-            DbClass.hm_Close();
         }
     }
 }
