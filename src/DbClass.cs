@@ -473,7 +473,7 @@ namespace OpenCvShp_Ap
 
             int ret = 0;
 
-            string dbname = "SEKOU_IK.db";
+            string dbname = DbConst.fs_tsubject;
 
             if (homepath == null || homepath == "")
             {
@@ -523,7 +523,7 @@ namespace OpenCvShp_Ap
             {
                 //ここはデータベースを新規に作った所
                 ret = Db_CreateTable(G_db.tsbjctconn,
-                   "bukken(物件 text,登録日 text,発注者 text,住所 text,管理会社 text,立会者 text,備考 text,完了日 text,写真 text,関連資料 text,資料2 text,資料3 text)");
+                   DbConst.ts1_bukkencrt);
                 if (ret < 0)
                 {
                     tsubj_Close();
@@ -531,7 +531,7 @@ namespace OpenCvShp_Ap
                 }
 
                 ret = Db_CreateTable(G_db.tsbjctconn,
-                   "s_daityo(物件 text,日付 text,撮影日付 text,状態 text,場所 text,箇所 text,詳細箇所 text,内容 text,内容箇所 text,状況 text,摘要 text,備考 text,写真 text,場所マーク text,写真番号 text,写真情報 text,ID int)");
+                   DbConst.ts2_daityocrt);
                 if (ret < 0)
                 {
                     tsubj_Close();
@@ -545,11 +545,11 @@ namespace OpenCvShp_Ap
             {
                 //ここは元々存在するデータベース
                 //テーブルチェックして無ければ追加　それのみ
-                ret = Db_CheckTable(G_db.tsbjctconn, "bukken");
+                ret = Db_CheckTable(G_db.tsbjctconn, DbConst.ts1_bukken);
                 if (ret == 0)
                 {
                     ret = Db_CreateTable(G_db.tsbjctconn,
-                       "bukken(物件 text,登録日 text,発注者 text,住所 text,管理会社 text,立会者 text,備考 text,完了日 text,写真 text,関連資料 text,資料2 text,資料3 text)");
+                       DbConst.ts1_bukkencrt);
                 }
                 if (ret < 0)
                 {
@@ -558,11 +558,11 @@ namespace OpenCvShp_Ap
                 }
 
                 //台帳
-                ret = Db_CheckTable(G_db.tsbjctconn, "s_daityo");
+                ret = Db_CheckTable(G_db.tsbjctconn, DbConst.ts2_daityo);
                 if (ret == 0)
                 {
                     ret = Db_CreateTable(G_db.tsbjctconn,
-                       "s_daityo(物件 text,日付 text,撮影日付 text,状態 text,場所 text,箇所 text,詳細箇所 text,内容 text,内容箇所 text,状況 text,摘要 text,備考 text,写真 text,場所マーク text,写真番号 text,写真情報 text,ID int)");
+                       DbConst.ts2_daityocrt);
                 }
                 if (ret < 0)
                 {
@@ -627,7 +627,7 @@ namespace OpenCvShp_Ap
             else
             {
                 //テーブル名入力
-                string tname = "bukken";
+                string tname = DbConst.ts1_bukken;
 
                 ret = Db_Insert(G_db.tsbjctconn, tname, valstr);
 
@@ -652,7 +652,7 @@ namespace OpenCvShp_Ap
             else
             {
                 //テーブル名入力
-                string tname = "bukken";
+                string tname = DbConst.ts1_bukken;
 
                 string fstr = "*";
 
@@ -680,7 +680,7 @@ namespace OpenCvShp_Ap
             else
             {
                 //テーブル名入力
-                string tname = "bukken";
+                string tname = DbConst.ts1_bukken;
 
                 string whtxt = "物件 = " + DbClass.Db_sqltxt(bukk) + " AND 登録日 = " + DbClass.Db_sqltxt(date0);
 
@@ -708,7 +708,7 @@ namespace OpenCvShp_Ap
             else
             {
                 //テーブル名入力
-                string tname = "bukken";
+                string tname = DbConst.ts1_bukken;
 
                 string whstr = "物件 = " + DbClass.Db_sqltxt(bukk) + " AND 登録日 = " + DbClass.Db_sqltxt(date0);
 
@@ -734,7 +734,7 @@ namespace OpenCvShp_Ap
             else
             {
                 //テーブル名入力
-                string tname = "bukken";
+                string tname = DbConst.ts1_bukken;
 
                 string whstr = "物件 = " + DbClass.Db_sqltxt(bukk);
 
@@ -763,7 +763,7 @@ namespace OpenCvShp_Ap
             else
             {
                 //テーブル名入力
-                string tname = "s_daityo";
+                string tname = DbConst.ts2_daityo;
                 ret = Db_Insert(G_db.tsbjctconn, tname, valstr);
             }
             return (ret);
@@ -785,7 +785,7 @@ namespace OpenCvShp_Ap
             }
 
             DataTable _dt = new DataTable();
-            string strtb = "s_daityo";
+            string strtb = DbConst.ts2_daityo;
             string fordstr = "*";
             ret = Db_Select(G_db.tsbjctconn, fordstr, strtb, "", "", _dt);
             if (ret <= 0)
@@ -795,7 +795,7 @@ namespace OpenCvShp_Ap
             }
 
             int rows = ret;
-            strtb = "s_daityo";
+            strtb = DbConst.ts2_daityo;
             // 削除と再登録は一つのトランザクション：途中で失敗すれば元の行に戻す
             SQLiteTransaction tran = G_db.tsbjctconn.BeginTransaction();
             ret = Db_Delete(G_db.tsbjctconn, strtb, "*");
@@ -877,7 +877,7 @@ namespace OpenCvShp_Ap
             }
 
             DataTable _dt = new DataTable();
-            string strtb = "s_daityo";
+            string strtb = DbConst.ts2_daityo;
             string fordstr = "*";
             ret = Db_Select(G_db.tsbjctconn, fordstr, strtb, "", "ID", _dt);
             if (ret <= 0)
@@ -944,7 +944,7 @@ namespace OpenCvShp_Ap
             else
             {
                 //テーブル名入力
-                string tname = "s_daityo";
+                string tname = DbConst.ts2_daityo;
 
                 string fstr = "*";
 
@@ -974,7 +974,7 @@ namespace OpenCvShp_Ap
             else
             {
                 //テーブル名入力
-                string tname = "s_daityo";
+                string tname = DbConst.ts2_daityo;
 
                 string whtxt = "物件 = " + Db_sqltxt(bukk) + " AND 日付 = " + Db_sqltxt(date0);
                 whtxt += " AND 撮影日付 = " + Db_sqltxt(date2);
@@ -1003,7 +1003,7 @@ namespace OpenCvShp_Ap
             else
             {
                 //テーブル名入力
-                string tname = "s_daityo";
+                string tname = DbConst.ts2_daityo;
 
                 string whtxt = "ID = " + id.ToString();
                 ret = Db_Update(G_db.tsbjctconn, tname, setstr, whtxt);
@@ -1030,7 +1030,7 @@ namespace OpenCvShp_Ap
             else
             {
                 //テーブル名入力
-                string tname = "s_daityo";
+                string tname = DbConst.ts2_daityo;
 
                 string whstr = "物件 = " + Db_sqltxt(bukk) + " AND 日付 = " + Db_sqltxt(date0) + " AND ID = " + id.ToString();
 
@@ -1058,7 +1058,7 @@ namespace OpenCvShp_Ap
             else
             {
                 //テーブル名入力
-                string tname = "s_daityo";
+                string tname = DbConst.ts2_daityo;
 
                 string whstr = "物件 = " + Db_sqltxt(bukk) + " AND 日付 = " + Db_sqltxt(date);
 
@@ -1086,7 +1086,7 @@ namespace OpenCvShp_Ap
             else
             {
                 //テーブル名入力
-                string tname = "s_daityo";
+                string tname = DbConst.ts2_daityo;
 
                 string whstr = "物件 = " + Db_sqltxt(bukk) + " AND 日付 = " + Db_sqltxt(date);
 
@@ -1113,7 +1113,7 @@ namespace OpenCvShp_Ap
 
             int ret = 0;
 
-            string dbname = "SEKOUSYS.db";
+            string dbname = DbConst.f_sekou;
 
             string upath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
                                     "Sekou_QuataZo");
@@ -1139,11 +1139,11 @@ namespace OpenCvShp_Ap
             }
 
 
-            ret = Db_CheckTable(G_db.hmconn, "hmdir");
+            ret = Db_CheckTable(G_db.hmconn, DbConst.t_hminf);
             if (ret == 0)
             {
                 ret = Db_CreateTable(G_db.hmconn,
-                   "hmdir(num int,hmpath text)");
+                   DbConst.t_hminfcrt);
             }
             if (ret < 0)
             {
@@ -1207,7 +1207,7 @@ namespace OpenCvShp_Ap
 
             while (true)
             {
-                tname = "hmdir";
+                tname = DbConst.t_hminf;
                 whstr = "";   //where は未使用
                 fldname = "*";
                 ret = Db_Select(G_db.hmconn, fldname, tname, whstr, "", _dt);
@@ -1259,7 +1259,7 @@ namespace OpenCvShp_Ap
             int ret = 0;
 
             //テーブル名入力
-            string tname = "hmdir";
+            string tname = DbConst.t_hminf;
 
             string valstr = "0" + " , " + "''";
 
@@ -1286,7 +1286,7 @@ namespace OpenCvShp_Ap
             else
             {
 
-                string tname = "hmdir";
+                string tname = DbConst.t_hminf;
                 string setstr = "hmpath = " + Db_sqltxt(path);
 
                 string whstr = "num = 0";
