@@ -1422,7 +1422,7 @@ namespace OpenCvShp_Ap {
                         saveFileDialog1.FileName, System.IO.FileMode.Create);
                     System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs);
                     //署名を書き込む
-                    bw.Write(170516);
+                    bw.Write(DtConst.daifl_id);
                     //「物件」を書き込む
                     byte[] signs = System.Text.Encoding.GetEncoding("shift_jis").GetBytes(G_sys.c1_bukk);
                     bw.Write(signs.Length);    //文字数
