@@ -84,7 +84,7 @@ namespace OpenCvShp_Ap
 			// The dialog opens in the home folder's subfolder named from the property and
 			// c1_serdate joined by "_".
 			string folderPath = Path.Combine(G_dir.home_dir, G_sys.c1_bukk+"_"+G_sys.c1_serdate );
-			string backupPath = "";
+			string siryouPath = "";
 
 			openFileDialog1.FileName = "";
 			openFileDialog1.InitialDirectory = folderPath;
@@ -105,7 +105,7 @@ namespace OpenCvShp_Ap
 				if( !String.IsNullOrEmpty(openFileDialog1.FileName) ){
 					//OKボタンがクリックされたとき
 					//選択されたファイル名を表示する
-					backupPath = openFileDialog1.FileName;
+					siryouPath = openFileDialog1.FileName;
 					DialogResult dr;
 					dr = MessageBox.Show("関連資料として追加しますか？", "関連資料ファイル",
 								MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -117,14 +117,14 @@ namespace OpenCvShp_Ap
 					// file reached by a path differing only in letter case counts as new.
 					int	pcnt = Dt_prc.Get_Picfl_Count("?",G_sys.c1_siryou);
 					for(int cnt=0; cnt<pcnt; cnt++){
-						if( backupPath.Equals(Dt_prc.Getint_Picfl("?",cnt,G_sys.c1_siryou)) ){
+						if( siryouPath.Equals(Dt_prc.Getint_Picfl("?",cnt,G_sys.c1_siryou)) ){
 							MessageBox.Show("既に登録されています！", "関連資料ファイル",
 								MessageBoxButtons.OK, MessageBoxIcon.Error);
 							return;
 							}
 						}
 
-					G_sys.c1_siryou = Dt_prc.Add_Picfl("?",G_sys.c1_siryou,backupPath);
+					G_sys.c1_siryou = Dt_prc.Add_Picfl("?",G_sys.c1_siryou,siryouPath);
 					combo_init();
 					update_f = 1;
 					}

@@ -219,19 +219,19 @@ namespace OpenCvShp_Ap
 			string now_date1 = c.Year.ToString("D4") + c.Month.ToString("D2") + c.Day.ToString("D2");
 
 
-			string date2 = dateTimePicker1.Value.ToString();
+			string dtp_txt = dateTimePicker1.Value.ToString();
 			string datTry1;
 			try{
 
-				date2 = date2.Replace("/","");
-				date2 = date2.Replace(":","");
-				date2 = date2.Replace(" ","_");
+				dtp_txt = dtp_txt.Replace("/","");
+				dtp_txt = dtp_txt.Replace(":","");
+				dtp_txt = dtp_txt.Replace(" ","_");
 
 				int	now_date = Convert.ToInt32(now_date1);
 				// The first eight characters must be digits in yyyyMMdd order. This holds when the
 				// picker value prints in the yyyy/MM/dd form; any other form makes the conversion
 				// throw and sends control to the catch.
-				datTry1 = date2.Substring(0, 8);
+				datTry1 = dtp_txt.Substring(0, 8);
 				int	in_date = Convert.ToInt32(datTry1);
 
 				// 日付が未来日になる場合は初期値はシステム日付

@@ -270,15 +270,15 @@ namespace OpenCvShp_Ap {
                 string t2nm = Dt_prc.pic_NameOnly(G_sys.pic_fl);
                 string bsfstr = "物件 = " + DbClass.Db_sqltxt(bukk) + " AND 日付 = " + DbClass.Db_sqltxt(date0);
                 DataTable idt = new DataTable();
-                int addok = 0; int curow = 0;
+                int addok = 0; int picflcnt = 0;
                 string s5 = "";string s11 = "";
                 db = DbClass.dai_Get(bsfstr, idt);
                 if (db >= 0) {
                     bsf_cnt = idt.Rows.Count;
                     for (int p = 0; p < bsf_cnt; p++) {
                         s5 = idt.Rows[p]["写真"].ToString();
-                        curow = Dt_prc.Get_Picfl_Count(":", s5);
-                        for (int c = 0; c < curow; c++) {
+                        picflcnt = Dt_prc.Get_Picfl_Count(":", s5);
+                        for (int c = 0; c < picflcnt; c++) {
                             s11 = Dt_prc.Getint_Picfl(":", c, s5);
                             if (!string.IsNullOrEmpty(s11)) {
                                 if (t2nm.Equals(s11)) {
@@ -1870,41 +1870,41 @@ namespace OpenCvShp_Ap {
 
                 string dbwhere = "ID = " + G_sys.c2_ts2_id;
                 DataTable idt = new DataTable();
-                string ccc = "";
-                int curow = 0;
-                string denflx, denflx2;
+                string pic_names = "";
+                int addok = 0;
+                string picinf, addnm;
                 db = DbClass.dai_Get(dbwhere, idt);
                 if (db > 0) {
-                    denflx2 = Dt_prc.pic_NameOnly(G_sys.pic_fl);
-                    curow = 0;
-                    denflx = idt.Rows[0]["写真情報"].ToString();
-                    ccc = idt.Rows[0]["写真"].ToString();
-                    int ckeyw = Dt_prc.Get_Picfl_Count(":", ccc);
-                    for (int c = 0; c < ckeyw; c++) {
-                        string denflx3 = Dt_prc.Getint_Picfl(":", c, ccc);
-                        if (!string.IsNullOrEmpty(denflx3)) {
-                            if (denflx2.Equals(denflx3)) {
-                                curow = 1; break;
+                    addnm = Dt_prc.pic_NameOnly(G_sys.pic_fl);
+                    addok = 0;
+                    picinf = idt.Rows[0]["写真情報"].ToString();
+                    pic_names = idt.Rows[0]["写真"].ToString();
+                    int picflcnt = Dt_prc.Get_Picfl_Count(":", pic_names);
+                    for (int c = 0; c < picflcnt; c++) {
+                        string picnm = Dt_prc.Getint_Picfl(":", c, pic_names);
+                        if (!string.IsNullOrEmpty(picnm)) {
+                            if (addnm.Equals(picnm)) {
+                                addok = 1; break;
                             }
                         }
                     }
-                    if (curow != 0) {
+                    if (addok != 0) {
                         Cursor.Current = Cursors.Default; // カーソルを戻す
                         MessageBox.Show("既に登録されています！", "施工写真の追加", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         Cursor.Current = Cursors.WaitCursor; // 砂時計マウスカーソル
                     }
-                    if ((!(cchk.Equals(denflx))) && (curow == 0)) {
+                    if ((!(cchk.Equals(picinf))) && (addok == 0)) {
                         Cursor.Current = Cursors.Default; // カーソルを戻す
                         if (DialogResult.Yes != MessageBox.Show("施工情報が異なります。追加しますか？", "施工写真の追加", MessageBoxButtons.YesNo, MessageBoxIcon.Question)) {
-                            curow = 1;
+                            addok = 1;
                         }
                         Cursor.Current = Cursors.WaitCursor; // 砂時計マウスカーソル
                     }
-                    if (curow == 0) {
-                        ccc = idt.Rows[0]["写真"].ToString();
-                        int keyw = Dt_prc.Get_Picfl_Count(":", ccc);
-                        if (keyw < G_sys.c2_pic_maxentrys) {
-                            ccc = Dt_prc.Add_Picfl(":", ccc, denflx2);
+                    if (addok == 0) {
+                        pic_names = idt.Rows[0]["写真"].ToString();
+                        int piccnt = Dt_prc.Get_Picfl_Count(":", pic_names);
+                        if (piccnt < G_sys.c2_pic_maxentrys) {
+                            pic_names = Dt_prc.Add_Picfl(":", pic_names, addnm);
                             bat1 = idt.Rows[0]["物件"].ToString();
                             bat14 = idt.Rows[0]["日付"].ToString();
                             bat2 = idt.Rows[0]["撮影日付"].ToString();
@@ -1931,7 +1931,7 @@ namespace OpenCvShp_Ap {
                                   + "状況 = " + DbClass.Db_sqltxt(bat8) +","
                                   + "摘要 = " + DbClass.Db_sqltxt(bat9) +","
                                   + "備考 = " + DbClass.Db_sqltxt(bat21) + ","
-                                  + "写真 = " + DbClass.Db_sqltxt(ccc) +","
+                                  + "写真 = " + DbClass.Db_sqltxt(pic_names) +","
                                   + "場所マーク = " + DbClass.Db_sqltxt(bat14) + ","
                                   + "写真番号 = " + DbClass.Db_sqltxt(bat15) + ","
                                   + "写真情報 = " + DbClass.Db_sqltxt(bat16);
