@@ -1,4 +1,3 @@
-using OpenCvShp_Ap;
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;

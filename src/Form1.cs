@@ -1206,8 +1206,7 @@ namespace OpenCvShp_Ap {
 
                 //写真 251025
                 string s13 = _daidt.Rows[rw]["写真"].ToString();
-                int t = 1;
-                t = Dt_prc.Get_Picfl_Count(":", s13);
+                int t = Dt_prc.Get_Picfl_Count(":", s13);
                 t_pics.Text = t.ToString();
 
                 string s151 = Dt_prc.Get_Picfl(":", s15,s13);  

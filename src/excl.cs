@@ -105,7 +105,6 @@ namespace OpenCvShp_Ap
 				try
 				{
                     var dt = DateTime.Now;
-                    dt = DateTime.Now;
                     string date = dt.ToString("yyyy年M月d日");
                     cell2 = sheet.Cells[page_topoffset_rws + 2, 9];
 					cell2.Value2 = "作成日　" + date;
