@@ -80,7 +80,7 @@ namespace OpenCvShp_Ap.Tests
         static Action<Form> PickPic(int idx) => m => { Ctl<ListBox>(m, "listBox1").SelectedIndex = idx; m.DialogResult = DialogResult.Yes; };
 
         [Fact]
-        public void L1_ledger_lists_entry_and_builds_panel_block()
+        public void Ledger_lists_entry_and_builds_panel_block()
         {
             Open();
             Row("施工_前", "玄関", Pic("p1"), "");
@@ -92,7 +92,7 @@ namespace OpenCvShp_Ap.Tests
         }
 
         [Fact]
-        public void L2_before_filter_keeps_only_before_entries()
+        public void Before_filter_keeps_only_before_entries()
         {
             Open();
             Row("施工_前", "玄関", "", "");
@@ -103,7 +103,7 @@ namespace OpenCvShp_Ap.Tests
         }
 
         [Fact]
-        public void L4_L5_new_entry_then_one_more_photo()
+        public void New_entry_then_one_more_photo()
         {
             Open();
             G_sys.licen_f = 1;
@@ -120,7 +120,7 @@ namespace OpenCvShp_Ap.Tests
         }
 
         [Fact]
-        public void L10_removing_second_photo_drops_its_name_and_summary_slot()
+        public void Removing_second_photo_drops_its_name_and_summary_slot()
         {
             Open();
             Row("施工_前", "玄関", Pic("a") + ":" + Pic("b"), "x:y");
@@ -132,7 +132,7 @@ namespace OpenCvShp_Ap.Tests
         }
 
         [Fact]
-        public void L9_choosing_photo_2_stores_its_number()
+        public void Choosing_photo_2_stores_its_number()
         {
             Open();
             Row("施工_前", "玄関", Pic("a") + ":" + Pic("b"), "");
@@ -142,7 +142,7 @@ namespace OpenCvShp_Ap.Tests
         }
 
         [Fact]
-        public void L6_change_stores_fields_and_empty_place_is_refused()
+        public void Change_stores_fields_and_empty_place_is_refused()
         {
             Open();
             Row("施工_前", "玄関", "", "");
@@ -158,7 +158,7 @@ namespace OpenCvShp_Ap.Tests
         }
 
         [Fact]
-        public void L7_delete_removes_row()
+        public void Delete_removes_row()
         {
             Open();
             Row("施工_前", "玄関", "", "");
@@ -169,7 +169,7 @@ namespace OpenCvShp_Ap.Tests
         }
 
         [Fact]
-        public void L8_move_down_twice_takes_the_first_entry_last_and_a_failed_move_loses_no_entry()
+        public void Move_down_twice_takes_the_first_entry_last_and_a_failed_move_loses_no_entry()
         {
             Open();
             Row("施工_前", "玄関", "", "");
@@ -186,7 +186,7 @@ namespace OpenCvShp_Ap.Tests
         }
 
         [Fact]
-        public void L13_export_writes_the_ledger_with_its_photos_to_a_bsk_file()
+        public void Export_writes_the_ledger_with_its_photos_to_a_bsk_file()
         {
             Open();
             Row("施工_前", "玄関", Pic("p1"), "");
